@@ -19,17 +19,17 @@ public class IA_Enemy : MonoBehaviour {
         transform.LookAt(Player.position);
 
 
-        // Movement is in the enemy's local space after LookAt, so these steps follow its facing,
-        // not world axes.
+        // Steps move along the world axes, each toward the player's side on its axis; LookAt only
+        // turns the enemy to face the player.
         if (Player.position.x >= this.transform.position.x)
-            transform.Translate(velocity * Time.deltaTime, 0, 0);
+            transform.Translate(velocity * Time.deltaTime, 0, 0, Space.World);
         else
-            transform.Translate(-velocity * Time.deltaTime, 0, 0);
+            transform.Translate(-velocity * Time.deltaTime, 0, 0, Space.World);
 
         if (Player.position.z >= this.transform.position.z)
-            transform.Translate(0, 0, velocity * Time.deltaTime);
+            transform.Translate(0, 0, velocity * Time.deltaTime, Space.World);
         else
-            transform.Translate(0, 0, -velocity * Time.deltaTime);
+            transform.Translate(0, 0, -velocity * Time.deltaTime, Space.World);
 
 
         // Absolute distance per axis, used to teleport the enemy back when it falls too far
