@@ -19,9 +19,8 @@ public class ObjectiveObjectBehavior : MonoBehaviour {
 
     public void Interact()
     {
-        // Raises the total rather than counting progress, so the total grows with each item
-        // collected.
-        gameController.totalObjectives++;
+        // Takes the collected objective off the count, which reaches 0 when all are collected.
+        gameController.totalObjectives--;
         Destroy(gameObject);
     }
     
